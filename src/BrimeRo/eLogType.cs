@@ -1,0 +1,3 @@
+namespace BrimeRo { 
+    public enum eLogType { Simple, Extended, Full }; 
+}
