@@ -318,7 +318,7 @@ namespace BrimeRo.Resources {
         }
         
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro ao enviar para porta série. Erro: {0}..
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Erro ao enviar para porta série {0}. Erro: {5}..
         /// </summary>
         internal static string ProcessingErrorWriteToSerialPort {
             get {
@@ -345,7 +345,7 @@ namespace BrimeRo.Resources {
         }
         
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Pacote recebido inválido: &apos;{0}, valores ASCII: {1}&apos;..
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Pacote recebido inválido..
         /// </summary>
         internal static string ProcessingReceivedInvalidPacket {
             get {
@@ -354,7 +354,7 @@ namespace BrimeRo.Resources {
         }
         
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a Serial Port: received &apos;{0}&apos; bytes [{1}].
+        ///   Consulta uma cadeia de caracteres localizada semelhante a Serial Port: received &apos;{0}&apos;.
         /// </summary>
         internal static string ProcessingSerialPortReceive {
             get {
@@ -390,7 +390,7 @@ namespace BrimeRo.Resources {
         }
         
         /// <summary>
-        ///   Consulta uma cadeia de caracteres localizada semelhante a SP: Timeout attempt number {0}, timeout={1} max retries={2}.
+        ///   Consulta uma cadeia de caracteres localizada semelhante a SP: timeout={0}.
         /// </summary>
         internal static string ProcessingSerialPortSendWaitTimeout {
             get {
