@@ -73,7 +73,7 @@ int WritePrinter(PRINTER *hPrinter, const void *pBuf, uint32_t cbBuf, uint32_t *
 
 int EndPagePrinter(PRINTER *hPrinter)
 {
-    return StartPagePrinter(hPrinter);
+    return hPrinter->JobId != 0 ? 1 : Fail(ERROR_GEN_FAILURE);
 }
 
 int EndDocPrinter(PRINTER *hPrinter)

@@ -85,8 +85,6 @@ namespace BrimeRo
 
                     if (WaitStartResponseSequence == null && WaitEndResponseSequence == null && WaitTimeout > 0)
                         ReadUntilSilent(Port, ReceivedContent, WaitTimeout);
-
-                    Port.Close();
                 }
             }
             catch (Exception e)
