@@ -226,7 +226,16 @@ namespace BrimeRo
 
                         // is there a response...
                         if (ResponseContent != null && ResponseContent.Length > 0)
-                            tcpClient.Client.Send(ResponseContent);
+                        {
+                            try
+                            {
+                                tcpClient.Client.Send(ResponseContent);
+                            }
+                            catch (SocketException)
+                            {
+                                // client already disconnected
+                            }
+                        }
                     }
 
                     // close connection

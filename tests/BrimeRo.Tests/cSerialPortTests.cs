@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Net.Sockets;
 using System.Text;
 using Xunit;
 
@@ -86,6 +87,23 @@ namespace BrimeRo.Tests
             Send(SendToPortPacket("/tmp/BrimeRo/ttyMissing", 1000, "!", "OK!"));
 
             WaitForLog("Erro ao enviar para porta série /tmp/BrimeRo/ttyMissing.");
+        }
+
+        [Fact]
+        public void ClientGoneBeforeTheAnswerLeavesTheServerRunning()
+        {
+            using (TcpClient Client = new TcpClient("127.0.0.1", cServerFixture.PortNumber))
+            {
+                byte[] SlowPacket = SendToPortPacket(PortName, 1000, "!", "no end");
+
+                Client.GetStream().Write(SlowPacket, 0, SlowPacket.Length);
+                WaitForLog("Comando recebido: SendToPort.");
+
+                // reset the connection while the device is waited for
+                Client.LingerState = new LingerOption(true, 0);
+            }
+
+            Assert.Equal("<PONG />\n", Encoding.UTF8.GetString(Send(Packet(cServer.eRemotePackType.Ping, Writer => { }))));
         }
     }
 }
