@@ -504,7 +504,7 @@ namespace BrimeRo
                     // eof
                     Streamer.AddRange(new UTF8Encoding().GetBytes(PrintersEOFCode + "\n"));
 
-                    ResponseContent = (byte[])Streamer.ToArray();
+                    ResponseContent = Streamer.ToArray();
 
                     break;
                 case eRemotePackType.Ping:
